@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Shows the price of the item picked by the "Buy" key, read from the matching "PriceN" key.
 /// </summary>
-public class Price : MonoBehaviour
+public partial class Price : MonoBehaviour
 {
 	private UnityEngine.UI.Text text;
 
