@@ -34,11 +34,10 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject gameObject && GameObject.scene.Remove(gameObject))
+            if (obj is GameObject gameObject && GameObject.scene.Contains(gameObject))
             {
-                if (gameObject.activeSelf)
-                    foreach (var behaviour in gameObject.Behaviours())
-                        behaviour.Call("OnDisable");
+                gameObject.SetActive(false);
+                GameObject.scene.Remove(gameObject);
                 Engine.Stop(gameObject);
             }
         }
@@ -50,8 +49,8 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
 
         public Transform transform { get; }
+        /// <summary>False once destroyed too, so that only live objects get messages and frames.</summary>
         public bool activeSelf { get; private set; } = true;
-        internal bool Live => activeSelf && scene.Contains(this);
 
         public GameObject(string name)
         {
@@ -76,14 +75,14 @@ namespace UnityEngine
         /// <summary>Calls the method, public or not, on each behaviour of an active object that has it.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            if (Live)
+            if (activeSelf)
                 foreach (var behaviour in Behaviours())
                     behaviour.Call(methodName, value);
         }
 
         public void SetActive(bool value)
         {
-            if (value == activeSelf)
+            if (value == activeSelf || !scene.Contains(this))
                 return;
             activeSelf = value;
             foreach (var behaviour in Behaviours())
@@ -174,12 +173,12 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             foreach (var behaviour in GameObject.scene.ToList().SelectMany(o => o.Behaviours()))
             {
-                if (behaviour.gameObject.Live && !behaviour.started)
+                if (behaviour.gameObject.activeSelf && !behaviour.started)
                 {
                     behaviour.started = true;
                     behaviour.Call("Start");
                 }
-                if (behaviour.gameObject.Live)
+                if (behaviour.gameObject.activeSelf)
                     behaviour.Call("Update");
             }
             foreach (var routine in routines.ToList())
@@ -196,7 +195,7 @@ namespace UnityEngine
 
         static void Step(Routine routine)
         {
-            if (routine.owner.gameObject.Live && routine.body.MoveNext())
+            if (routine.owner.gameObject.activeSelf && routine.body.MoveNext())
             {
                 routine.frame = frame;
                 routine.wake = routine.body.Current is WaitForSeconds wait ? time + wait.seconds : 0;
