@@ -22,7 +22,6 @@ public class Touchtest : MonoBehaviour
         int fingerCount = Input.touchCount;
         for (int i = 0; i < fingerCount; i++)
         {
-            Touch touch = Input.GetTouch(i);
             player.SendMessage("Jump");
 
             print("kaki");

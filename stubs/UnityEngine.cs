@@ -329,8 +329,6 @@ namespace UnityEngine
         public static Touch[] touches = new Touch[0];
 
         public static int touchCount => touches.Length;
-
-        public static Touch GetTouch(int index) => touches[index];
     }
 
     /// <summary>Saved settings, held in memory.</summary>
